@@ -1,0 +1,8 @@
+namespace TarTolEditor.Data
+{
+    public enum GenerationResult
+    {
+        CreateAnother = 1,
+        Other = 0
+    }
+}

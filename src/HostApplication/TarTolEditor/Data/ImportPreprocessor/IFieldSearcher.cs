@@ -1,0 +1,7 @@
+namespace TarTolEditor.Data.ImportPreprocessor
+{
+    public interface IFieldSearcher : IScanProcessor
+    {
+        bool Found(string node);
+    }
+}

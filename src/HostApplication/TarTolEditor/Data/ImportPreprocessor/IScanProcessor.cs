@@ -1,0 +1,13 @@
+namespace TarTolEditor.Data.ImportPreprocessor
+{
+    using AlraLio.Utility;
+
+    public interface IScanProcessor
+    {
+        void Initialize();
+        bool Match(string name);
+        bool Process(IXmlNode item, IXmlDocument document);
+
+        bool Recurse { get; }
+    }
+}

@@ -1,0 +1,10 @@
+namespace TarTolEditor.UI
+{
+    using ATSIICore;
+
+    public interface IColorInformation
+    {
+        ColorData GetColorData();
+        string GetColorName();
+    }
+}
