@@ -3,7 +3,7 @@ namespace TarTolEditor.UI
     using ATSIICore;
     using LibraryUI;
     using System;
-    using AlraLio.ColorEnumerations;
+    using XRite.ColorEnumerations;
 
     public interface INameAndColorData
     {

@@ -1,6 +1,6 @@
 namespace TarTolEditor.UI
 {
-    using AlraLio.Utility;
+    using XRite.Utility;
 
     public interface INameAndMeasureTarget : INameAndColorData
     {

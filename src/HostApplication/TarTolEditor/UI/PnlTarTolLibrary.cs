@@ -6,11 +6,11 @@ namespace TarTolEditor.UI
     using System.Drawing;
     using System.Resources;
     using System.Windows.Forms;
-    using AlraLio.ColorContainer;
-    using AlraLio.UI.Enums;
-    using AlraLio.UI.Scalable;
-    using AlraLio.UI.Scalable.Control;
-    using AlraLio.UI.Scalable.Control.Editor;
+    using XRite.ColorContainer;
+    using XRite.UI.Enums;
+    using XRite.UI.Scalable;
+    using XRite.UI.Scalable.Control;
+    using XRite.UI.Scalable.Control.Editor;
 
     public class PnlTarTolLibrary : ScalablePanel, ILibraryUserControl
     {

@@ -1,6 +1,6 @@
 namespace TarTolEditor.Data.ImportPreprocessor
 {
-    using AlraLio.Utility;
+    using XRite.Utility;
 
     public interface IScanProcessor
     {

@@ -5,7 +5,7 @@ namespace TarTolEditor.UI
     using System.Collections;
     using ATSIICore.Targets;
 
-    using AlraLio.ColorContainer;
+    using XRite.ColorContainer;
 
     public class Create3ColorOverprintBusinessLogic : CreateOverprintBusinessLogic
     {

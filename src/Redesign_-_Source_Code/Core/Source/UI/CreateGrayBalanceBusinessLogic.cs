@@ -1,7 +1,7 @@
 using ATSIICore.DefaultSettings;
 using ATSIICore.Targets;
 
-using AlraLio.ColorContainer;
+using XRite.ColorContainer;
 
 namespace TarTolEditor.UI
 {

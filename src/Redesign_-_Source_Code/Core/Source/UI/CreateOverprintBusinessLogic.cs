@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 
 using ATSIICore.Targets;
-using AlraLio.ColorContainer;
+using XRite.ColorContainer;
 
 namespace TarTolEditor.UI
 {

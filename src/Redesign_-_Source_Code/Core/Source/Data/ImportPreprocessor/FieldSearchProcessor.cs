@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Diagnostics;
-using AlraLio.Utility;
+using XRite.Utility;
 
 namespace TarTolEditor.Data.ImportPreprocessor
 {

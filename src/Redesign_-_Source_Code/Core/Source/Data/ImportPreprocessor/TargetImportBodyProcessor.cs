@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using AlraLio.Utility;
+using XRite.Utility;
 
 namespace TarTolEditor.Data.ImportPreprocessor
 {

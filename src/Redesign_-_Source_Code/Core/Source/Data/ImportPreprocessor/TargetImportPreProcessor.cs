@@ -1,6 +1,6 @@
 using System.Text;
 using ATSIICore.Data.ImportPreprocessor;
-using AlraLio.Utility;
+using XRite.Utility;
 
 namespace TarTolEditor.Data.ImportPreprocessor
 {

@@ -1,6 +1,6 @@
 using System;
 using System.Linq;
-using AlraLio.Utility;
+using XRite.Utility;
 
 namespace TarTolEditor.Data.ImportPreprocessor
 {

@@ -1,9 +1,9 @@
 using System.Collections.Generic;
 using NUnit.Framework;
-using AlraLio.Utility;
+using XRite.Utility;
 using System.Collections;
 using Rhino.Mocks;
-using AlraLio.Utility.Rhino;
+using XRite.Utility.Rhino;
 
 namespace TarTolEditor.Data.ImportPreprocessor
 {

@@ -1,12 +1,12 @@
 using System.Text;
 using NUnit.Framework;
 using Rhino.Mocks;
-using AlraLio.Utility;
+using XRite.Utility;
 
 namespace TarTolEditor.Data.ImportPreprocessor
 {
     using Rhino.Mocks;
-    using AlraLio.Utility.Rhino;
+    using XRite.Utility.Rhino;
     [TestFixture]
     public class TargetImportPreProcessorTest : MockTestClass
     {

@@ -1,11 +1,11 @@
 using System.Linq;
 using NUnit.Framework;
-using AlraLio.Utility;
+using XRite.Utility;
 
 namespace TarTolEditor.Data.ImportPreprocessor
 {
     using Rhino.Mocks;
-    using AlraLio.Utility.Rhino;
+    using XRite.Utility.Rhino;
  
     [TestFixture]
     public class TestTargetImportScanProcessors : MockTestClass
