@@ -2,7 +2,7 @@
 namespace ATSIICore.Help { public static class HelpHelper { } }
 namespace ATSIICore.UI { public class PnlEditableLABWidget { } public class TargetShower : GenericGUI.Shower { } public class DlgTargetInkEditorFactory { } public class DlgTargetPaperEditorFactory { } }
 namespace GenericGUI { public class Shower { } public class ShowerWaitDialog { } public interface ILongTask { } }
-namespace LibraryUI { public interface ILibraryUserControl { } public interface INameUserControl { } public class NameUserControl { } public class UIFactory { } public class LibraryEventHandler { } }
+namespace LibraryUI { public interface ILibraryUserControl { } public interface INameUserControl { } public class NameUserControl { } public class UIFactory { } }
 namespace XRite.Localization { public abstract class ResourceBundle { } }
 namespace XRite.Help.UI { public class HelpEvent { } }
 namespace XRite.UI { public enum EFontSize { } public enum EFontStyle { } public enum EFontType { } }
