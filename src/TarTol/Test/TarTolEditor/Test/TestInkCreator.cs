@@ -5,7 +5,7 @@ using ATSIICore.Test;
 using LibraryUI;
 using NUnit.Framework;
 using Rhino.Mocks;
-using Rhino.Mocks.Constraints;
+using Is = Rhino.Mocks.Constraints.Is;
 using TarTolEditor.Data;
 using TarTolEditor.UI;
 using XRite.Test;
