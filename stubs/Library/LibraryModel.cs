@@ -48,16 +48,17 @@ namespace ATSIICore.Library.Model
             {
                 return true;
             }
-            return GetItemInLibraryIndex(strName) > -1;
+            return IndexOfName(strName) > -1;
         }
 
         /// <summary>The index of the name in GetItemNames() (ignoring case), or -1.</summary>
         public virtual int GetItemInLibraryIndex(string strName)
         {
-            if (strName == null)
-            {
-                return -1;
-            }
+            return strName == null ? -1 : IndexOfName(strName);
+        }
+
+        private int IndexOfName(string strName)
+        {
             ArrayList names = GetItemNames();
             for (int i = 0; i < names.Count; i++)
             {
