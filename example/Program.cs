@@ -82,7 +82,7 @@ namespace TarTolEditorExample
             // the host's settings and device
             ATS2IniFile ats2INIFile = new ATS2IniFile(new TestingINIFileFactory());
             InstrumentOptions instrumentOptions = new InstrumentOptions(new TestingINIFileFactory());
-            FileHandheldDevice device = new FileHandheldDevice(measurementFile);
+            FileHandheldDevice device = new FileHandheldDevice(measurementFile, isDensityOnly);
             MeasureCapricornPaperInfoLauncher paperInfoLauncher = new MeasureCapricornPaperInfoLauncher(measurementFile);
             CapricornMeasurementMode measurementMode = new CapricornMeasurementMode();
             IGoodItemNameInformationShower goodShower = new GoodItemNameInformationShower(window, model);

@@ -129,11 +129,14 @@ namespace Handheld
     {
         private const int MEASUREMENT_DELAY_MS = 700;
         private readonly string m_strMeasurementFile;
+        private readonly bool m_bDensityOnly;
 
         /// <param name="measurementFile">The file of reflectances (see HandheldMeasurement.ReadFile); null: no instrument.</param>
-        public FileHandheldDevice(string measurementFile)
+        /// <param name="isDensityOnly">The instrument measures density only.</param>
+        public FileHandheldDevice(string measurementFile, bool isDensityOnly)
         {
             m_strMeasurementFile = measurementFile;
+            m_bDensityOnly = isDensityOnly;
         }
 
         public bool IsDeviceConnected
@@ -143,7 +146,7 @@ namespace Handheld
 
         public bool IsDensityOnlyDevice
         {
-            get { return false; }
+            get { return m_bDensityOnly; }
         }
 
         public void ConfigureHandheldListener(bool bPaperMode, HandheldDelegate listener, Control invoker, IWin32Window owner,

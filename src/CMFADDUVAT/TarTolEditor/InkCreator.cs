@@ -61,7 +61,7 @@ namespace TarTolEditor
 
         private void AttachMeasureDialogEvents(INameAndColorData nameAndMeasureDlg)
         {
-            if ((isCapricorn) && (connectionStatus.IsDeviceConnected))
+            if ((isCapricorn) && (connectionStatus.IsDeviceConnected) && (nameAndMeasureDlg is TarTolEditor.UI.INameAndMeasureTarget))
             {
                 ((TarTolEditor.UI.INameAndMeasureTarget)nameAndMeasureDlg).MeasurePaperEvent += OnMeasurePaperButtonPressed;
             }
@@ -69,7 +69,7 @@ namespace TarTolEditor
 
         private void DetachMeasureDialogEvents(INameAndColorData nameAndMeasureDlg)
         {
-            if ((isCapricorn) && (connectionStatus.IsDeviceConnected))
+            if ((isCapricorn) && (connectionStatus.IsDeviceConnected) && (nameAndMeasureDlg is TarTolEditor.UI.INameAndMeasureTarget))
             {
                 ((TarTolEditor.UI.INameAndMeasureTarget)nameAndMeasureDlg).MeasurePaperEvent -= OnMeasurePaperButtonPressed;
             }
