@@ -194,6 +194,7 @@ namespace TarTolEditor
                     } while (createAnother);
 
                     tarTolModel.SelectedLibraryIndex = previousLibraryIndex;
+                    LibrarySelectedEvent(previousLibraryIndex);
                     m_shower.Parent = previousParent;
 
                     if (target != null)
