@@ -1,5 +1,4 @@
-// Stand-in for the Capricorn measuring station of the host (ATSIICore.CapricornPaperInfo, ATSIICore.Measurement.Capricorn):
-// no real station; a paper measurement is read from the same kind of file as the handheld's.
+// Stand-in for the Capricorn measuring station of the host (ATSIICore.CapricornPaperInfo, ATSIICore.Measurement.Capricorn): no real station; a paper measurement is read from the same kind of file as the handheld's.
 namespace ATSIICore.Measurement.Capricorn
 {
     public enum EOpticsType

@@ -1,5 +1,4 @@
-// Stand-in for the handheld instrument of the host (Handheld, ATSIICore.Measurement.Handheld): no real device; a
-// measurement is read from a file of reflectances and delivered as if the instrument's button had been pressed.
+// Stand-in for the handheld instrument of the host (Handheld, ATSIICore.Measurement.Handheld): no real device; a measurement is read from a file of reflectances and delivered as if the instrument's button had been pressed.
 namespace Handheld
 {
     using System;

@@ -1,5 +1,4 @@
-// Stand-in for the host's target database (ITargetDataSource and the colour data source over it): one folder,
-// a sub-folder per target library and a .tt file per target.
+// Stand-in for the host's target database (ITargetDataSource and the colour data source over it): one folder, a sub-folder per target library and a .tt file per target.
 namespace ATSIICore.Data
 {
     using System;

@@ -1,5 +1,4 @@
-// Stand-in for XRite.UI.Scalable.Control.CtrlScalableListBox (and XRite.UI.Enums.EListBoxItemType) of the host
-// framework: a titled list of names or of colours (swatch and name) that reports the item the user picks.
+// Stand-in for XRite.UI.Scalable.Control.CtrlScalableListBox (and XRite.UI.Enums.EListBoxItemType) of the host framework: a titled list of names or of colours (swatch and name) that reports the item the user picks.
 namespace XRite.UI.Enums
 {
     public enum EListBoxItemType

@@ -1,5 +1,4 @@
-// Stand-in for XRite.UI.Scalable.Form.DlgTemplate of the host framework: the base of its dialogs, with the
-// close (OK) and cancel buttons and their captions, a help button, the title and the dialog size.
+// Stand-in for XRite.UI.Scalable.Form.DlgTemplate of the host framework: the base of its dialogs, with the close (OK) and cancel buttons and their captions, a help button, the title and the dialog size.
 namespace XRite.UI.Scalable.Form
 {
     using System;

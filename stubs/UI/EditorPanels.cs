@@ -1,5 +1,4 @@
-// Stand-in for XRite.UI.Scalable.Control.Editor of the host framework: the library editor's button bar
-// (create, edit, delete, duplicate, rename, import, export, report) and its "n of m" selection counter.
+// Stand-in for XRite.UI.Scalable.Control.Editor of the host framework: the library editor's button bar (create, edit, delete, duplicate, rename, import, export, report) and its "n of m" selection counter.
 namespace XRite.UI.Scalable.Control.Editor
 {
     using System;

@@ -1,5 +1,4 @@
-// Stand-in for the host framework's help (XRite.Help.UI.HelpEvent, ATSIICore.Help.HelpHelper): the host's help
-// viewer is not to be had, so a help request names the help page that the host would open.
+// Stand-in for the host framework's help (XRite.Help.UI.HelpEvent, ATSIICore.Help.HelpHelper): the host's help viewer is not to be had, so a help request names the help page that the host would open.
 namespace XRite.Help.UI
 {
     using System;

@@ -1,5 +1,4 @@
-// Stand-in for the LibraryUI user controls of the host framework: the library panel's interface, the item-name
-// control (a text box, with a title and a done button when it is made by UIFactory) and its factory.
+// Stand-in for the LibraryUI user controls of the host framework: the library panel's interface, the item-name control (a text box, with a title and a done button when it is made by UIFactory) and its factory.
 namespace LibraryUI
 {
     using System;

@@ -1,5 +1,4 @@
-// Stand-in for ATSIICore.UI.PnlEditableLABWidget of the host framework: three number fields (L*, a*, b*) that
-// report every change of the Lab values.
+// Stand-in for ATSIICore.UI.PnlEditableLABWidget of the host framework: three number fields (L*, a*, b*) that report every change of the Lab values.
 namespace ATSIICore.UI
 {
     using System;

@@ -1,5 +1,4 @@
-// Stand-in for the XRite.UI.Scalable.Control buttons and label of the host framework: owner-drawn buttons with
-// a "selected" look, an ink well that shows a colour, and a label that can draw a frame.
+// Stand-in for the XRite.UI.Scalable.Control buttons and label of the host framework: owner-drawn buttons with a "selected" look, an ink well that shows a colour, and a label that can draw a frame.
 namespace XRite.UI.Scalable.Control
 {
     using System;

@@ -1,5 +1,4 @@
-// Stand-in for XRite.UI.Scalable.ScalablePanel of the host framework: the base of its panels, with a
-// "selected" look (a highlighted frame) and the images of both looks.
+// Stand-in for XRite.UI.Scalable.ScalablePanel of the host framework: the base of its panels, with a "selected" look (a highlighted frame) and the images of both looks.
 namespace XRite.UI.Scalable
 {
     using System.Drawing;

@@ -1,5 +1,4 @@
-// Stand-in for GenericGUI's Shower, ShowerWaitDialog and ILongTask of the host framework: message boxes,
-// file dialogs and modal dialogs over a parent window, and a wait window shown while a long task runs.
+// Stand-in for GenericGUI's Shower, ShowerWaitDialog and ILongTask of the host framework: message boxes, file dialogs and modal dialogs over a parent window, and a wait window shown while a long task runs.
 namespace GenericGUI
 {
     using System;

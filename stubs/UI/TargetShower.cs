@@ -1,6 +1,4 @@
-// Stand-in for the host program's target editors (ATSIICore.UI.TargetShower and its editor factories): one plain
-// dialog shows the target's name, library, kind and Lab values, with OK / Cancel and, for inks, "Save and create
-// another".
+// Stand-in for the host program's target editors (ATSIICore.UI.TargetShower and its editor factories): one plain dialog shows the target's name, library, kind and Lab values, with OK / Cancel and, for inks, "Save and create another".
 namespace ATSIICore.UI
 {
     using System;
