@@ -19,11 +19,8 @@ namespace ATSIICore
     /// <summary>The host's ATS2.ini settings; the plug-in passes it to the shower and the handheld helper.</summary>
     public class ATS2IniFile
     {
-        private readonly IINIFileFactory m_iniFileFactory;
-
         public ATS2IniFile(IINIFileFactory iniFileFactory)
         {
-            m_iniFileFactory = iniFileFactory;
         }
 
         protected ATS2IniFile()
@@ -39,11 +36,8 @@ namespace ATSIICore.Util
     /// <summary>The host's instrument options; the plug-in passes them to the shower and the handheld helper.</summary>
     public class InstrumentOptions
     {
-        private readonly IINIFileFactory m_iniFileFactory;
-
         public InstrumentOptions(IINIFileFactory iniFileFactory)
         {
-            m_iniFileFactory = iniFileFactory;
         }
 
         protected InstrumentOptions()

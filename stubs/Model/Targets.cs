@@ -166,10 +166,6 @@ namespace ATSIICore.Targets
     [Serializable]
     public class TargetPaper : Target
     {
-        protected TargetPaper()
-        {
-        }
-
         internal TargetPaper(TargetColor targetColor, EDeltaECalculation deltaECalculation)
             : base(targetColor, deltaECalculation)
         {
@@ -184,10 +180,6 @@ namespace ATSIICore.Targets
     [Serializable]
     public class TargetOverprint : Target
     {
-        protected TargetOverprint()
-        {
-        }
-
         internal TargetOverprint(TargetColor targetColor, EDeltaECalculation deltaECalculation)
             : base(targetColor, deltaECalculation)
         {
@@ -202,10 +194,6 @@ namespace ATSIICore.Targets
     [Serializable]
     public class Target3ColorOverprint : Target
     {
-        protected Target3ColorOverprint()
-        {
-        }
-
         internal Target3ColorOverprint(TargetColor targetColor, EDeltaECalculation deltaECalculation)
             : base(targetColor, deltaECalculation)
         {
@@ -220,10 +208,6 @@ namespace ATSIICore.Targets
     [Serializable]
     public class TargetGrayBalance : Target
     {
-        protected TargetGrayBalance()
-        {
-        }
-
         internal TargetGrayBalance(TargetColor targetColor, EDeltaECalculation deltaECalculation)
             : base(targetColor, deltaECalculation)
         {
@@ -327,15 +311,8 @@ namespace ATSIICore.TargetTolerance
     [Serializable]
     public class TarTolData
     {
-        private readonly int m_iValue1;
-        private readonly int m_iValue2;
-        private readonly int m_iValue3;
-
         public TarTolData(int value1, int value2, int value3)
         {
-            m_iValue1 = value1;
-            m_iValue2 = value2;
-            m_iValue3 = value3;
         }
     }
 

@@ -223,9 +223,7 @@ namespace Rhino.Mocks
     {
         IMethodOptions<T> Return(T objToReturn);
         IMethodOptions<T> Constraints(params AbstractConstraint[] constraints);
-        IMethodOptions<T> IgnoreArguments();
         IEventRaiser GetEventRaiser();
-        IMethodOptions<T> PropertyBehavior();
     }
 
     /// <summary> Raises the event whose subscription was recorded; the tests only ask for it. </summary>

@@ -40,8 +40,7 @@ namespace XRite.UI.Control
             Panel pnlButtons = new Panel();
             pnlButtons.Dock = DockStyle.Bottom;
             pnlButtons.Height = 40;
-            btnOK.Location = new Point(ClientSize.Width - 90, 8);
-            btnOK.Anchor = AnchorStyles.Top | AnchorStyles.Right;
+            btnOK.Dock = DockStyle.Right;
             pnlButtons.Controls.Add(btnOK);
             Controls.Add(txtDetails);
             Controls.Add(pnlButtons);
