@@ -177,7 +177,7 @@ namespace TarTolEditor
                 if (tarTolModel != null && tarTolModel.IsColorGroupNameSelected())
                 {
                     int previousLibraryIndex = tarTolModel.SelectedLibraryIndex;
-                    tarTolModel.SelectedLibraryIndex = selectedTargetLibraryIndex;
+                    tarTolModel.ReloadTargetColors(selectedTargetLibraryIndex);
                     IWin32Window previousParent = m_shower.Parent;
                     m_shower.Parent = owner;
 

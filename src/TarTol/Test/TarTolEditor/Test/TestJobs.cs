@@ -274,16 +274,19 @@ namespace TarTolEditor.Test
         [Test]
         public void test_Job15_LaunchInkAndPaperCreateSequenceReturnTheNewName()
         {
-            Directory.CreateDirectory(Path.Combine(host.Folder, "Other"));
+            host.Store(host.Model.GenerateDefaultTargetPaperForTargetColor(TargetColor.CreatePaper("White", "Other", Host.Lab(95, 0, -2))));
             host.Select("Lib");
             host.NameShower.Lab = new CIELABCOORD(50, 10, 10);
-            host.NameShower.Type("New Ink", "New Paper");
+            host.NameShower.Type("New Ink", "White", "New Paper");
 
             Assert.AreEqual("New Ink", host.Controller.LaunchSolidInkCreateSequence(null, 1));
             Assert.AreEqual("New Paper", host.Controller.LaunchPaperCreateSequence(null, 1));
 
             Assert.IsInstanceOf<TargetInk>(host.Stored("Other", "New Ink"));
             Assert.IsInstanceOf<TargetPaper>(host.Stored("Other", "New Paper"));
+            // a name the given library already has is refused, not overwritten
+            Assert.AreEqual(1, host.Shower.Messages.Count);
+            AssertLab(new CIELABCOORD(95, 0, -2), host.Stored("Other", "White"));
             Assert.AreEqual(0, host.Model.SelectedLibraryIndex);
             CollectionAssert.IsEmpty(host.Listed(1));
         }
