@@ -28,7 +28,7 @@ namespace TarTolEditor.Data.ImportPreprocessor
         public bool Process(IXmlNode item, IXmlDocument document)
         {
             fieldSearchProcessor.Initialize();
-            nodeListProcessor.ScanBody((IScanProcessor)fieldSearchProcessor, document, item);
+            nodeListProcessor.ScanBody(fieldSearchProcessor, document, item);
 
             if (!fieldSearchProcessor.Found("m_darrD65Refls"))
             {

@@ -44,7 +44,7 @@ namespace TarTolEditor.Data.ImportPreprocessor
              IXmlAttribute nullAttribute = Mocks.CreateMock<IXmlAttribute>();
              IXmlAttributeCollection attributes = Mocks.CreateMock<IXmlAttributeCollection>();
              fieldSearcherMock.Initialize();
-             scanner.ScanBody((IScanProcessor)fieldSearcherMock, document, item);
+             scanner.ScanBody(fieldSearcherMock, document, item);
 
              Expect.Call(fieldSearcherMock.Found("m_darrD65Refls")).Return(false);
                 Expect.Call(document.CreateElement("m_darrD65Refls")).Return(d65Refls);
@@ -168,7 +168,7 @@ namespace TarTolEditor.Data.ImportPreprocessor
         {
             IXmlElement standard = Mocks.CreateMock<IXmlElement>();
             fieldSearcherMock.Initialize();
-            scanner.ScanBody((IScanProcessor)fieldSearcherMock, document, item);
+            scanner.ScanBody(fieldSearcherMock, document, item);
             
             Expect.Call(fieldSearcherMock.Found("m_standard")).Return(false);
                 Expect.Call(document.CreateElement("m_standard")).Return(standard);
@@ -186,7 +186,7 @@ namespace TarTolEditor.Data.ImportPreprocessor
         public void test_TargetColorScanProcessor_Process_alreadyExists()
         {
             fieldSearcherMock.Initialize();
-            scanner.ScanBody((IScanProcessor)fieldSearcherMock, document, item);
+            scanner.ScanBody(fieldSearcherMock, document, item);
 
             Expect.Call(fieldSearcherMock.Found("m_standard")).Return(true);
                 
