@@ -1,5 +1,3 @@
-using System.Collections;
-
 namespace TarTolEditor.UI
 {
     using System.Collections;

@@ -22,9 +22,9 @@ namespace TarTolEditor.UI
 
         public virtual ESelectionType PopupPickTargetType(bool createPaperEnabled)
         {
-            DlgPickTarget target = new DlgPickTarget(createPaperEnabled);
-            target.ShowDialog();
-            return target.SelectionType;
+            DlgPickTarget dlgPickTarget = new DlgPickTarget(createPaperEnabled);
+            dlgPickTarget.ShowDialog();
+            return dlgPickTarget.SelectionType;
         }
     }
 }
