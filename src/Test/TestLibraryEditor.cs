@@ -10,9 +10,9 @@ using XRite.ColorEnumerations.ColorStructs;
 
 namespace TarTolEditor.Test
 {
-    /// <summary>The jobs of the editor (PLAN.md 1-15), each driven as the user drives it, over a temporary data folder.</summary>
+    /// <summary>The editor's tasks, each driven as the user drives it, over a temporary data folder.</summary>
     [TestFixture]
-    public class TestJobs
+    public class TestLibraryEditor
     {
         private Host host;
 
@@ -45,7 +45,7 @@ namespace TarTolEditor.Test
         }
 
         [Test]
-        public void test_Job1_Browse()
+        public void test_Browse()
         {
             AddCmy();
             host.Store(host.Model.GenerateDefaultTargetOverprintForTargetColor(TargetColor.CreateOverprint("Lib",
@@ -68,7 +68,7 @@ namespace TarTolEditor.Test
         }
 
         [Test]
-        public void test_Job2_CreateInkByNameAndLab_SaveAndCreateAnother()
+        public void test_CreateInkByNameAndLab_SaveAndCreateAnother()
         {
             host.Select("Lib");
             host.Shower.Pick = ESelectionType.INK;
@@ -85,7 +85,7 @@ namespace TarTolEditor.Test
         }
 
         [Test]
-        public void test_Job3_CreateInkByMeasurement()
+        public void test_CreateInkByMeasurement()
         {
             host.Dispose();
             host = new Host(true, false, false);
@@ -103,7 +103,7 @@ namespace TarTolEditor.Test
         }
 
         [Test]
-        public void test_Job4_CreatePaperByNameAndLab()
+        public void test_CreatePaperByNameAndLab()
         {
             host.Select("Lib");
             host.Shower.Pick = ESelectionType.PAPER;
@@ -118,7 +118,7 @@ namespace TarTolEditor.Test
         }
 
         [Test]
-        public void test_Job5_CreateTwoColorOverprint()
+        public void test_CreateTwoColorOverprint()
         {
             AddCmy();
             host.Select("Lib");
@@ -132,7 +132,7 @@ namespace TarTolEditor.Test
         }
 
         [Test]
-        public void test_Job6_CreateThreeColorOverprint()
+        public void test_CreateThreeColorOverprint()
         {
             AddCmy();
             host.Select("Lib");
@@ -145,7 +145,7 @@ namespace TarTolEditor.Test
         }
 
         [Test]
-        public void test_Job7_CreateGrayBalance123_WithTintsFromSettings()
+        public void test_CreateGrayBalance123_WithTintsFromSettings()
         {
             AddCmy();
             File.WriteAllLines(Path.Combine(host.Folder, "DefaultSettings.ini"), new[] { "GrayBalance1=51,41,42", "GrayBalance2=26,20,21", "GrayBalance3=76,67,68" });
@@ -163,7 +163,7 @@ namespace TarTolEditor.Test
         }
 
         [Test]
-        public void test_Job8_EditStoresTheEditedTarget()
+        public void test_EditStoresTheEditedTarget()
         {
             host.AddInk("Lib", "Cyan", 55, -37, -50);
             File.SetLastWriteTime(host.FileOf("Lib", "Cyan"), new DateTime(2000, 1, 1));
@@ -176,7 +176,7 @@ namespace TarTolEditor.Test
         }
 
         [Test]
-        public void test_Job9_DeleteAsksFirst()
+        public void test_DeleteAsksFirst()
         {
             host.AddInk("Lib", "Cyan", 55, -37, -50);
             host.Select("Lib", "Cyan");
@@ -193,7 +193,7 @@ namespace TarTolEditor.Test
         }
 
         [Test]
-        public void test_Job10_DuplicateUnderNewName()
+        public void test_DuplicateUnderNewName()
         {
             host.AddInk("Lib", "Cyan", 55, -37, -50);
             host.Select("Lib", "Cyan");
@@ -209,7 +209,7 @@ namespace TarTolEditor.Test
         }
 
         [Test]
-        public void test_Job11_Rename()
+        public void test_Rename()
         {
             host.AddInk("Lib", "Cyan", 55, -37, -50);
             host.Select("Lib", "Cyan");
@@ -223,7 +223,7 @@ namespace TarTolEditor.Test
         }
 
         [Test]
-        public void test_Job12_ImportOldFileWithoutStandardAndD65()
+        public void test_ImportOldFileWithoutStandardAndD65()
         {
             string file = Path.Combine(host.Folder, "old.tt");
             host.Serializer.Serialize(host.Model.GenerateDefaultTargetInkForTargetColor(TargetColor.CreateSolid("Old Cyan", "Elsewhere", Host.Lab(55, -37, -50))), file);
@@ -243,7 +243,7 @@ namespace TarTolEditor.Test
         }
 
         [Test]
-        public void test_Job13_ExportAndImportIntoAnotherLibrary()
+        public void test_ExportAndImportIntoAnotherLibrary()
         {
             host.AddInk("Lib", "Cyan", 55, -37, -50);
             Directory.CreateDirectory(Path.Combine(host.Folder, "Other"));
@@ -261,7 +261,7 @@ namespace TarTolEditor.Test
         }
 
         [Test]
-        public void test_Job14_ReportSaysThereIsNoReportingTool()
+        public void test_ReportSaysThereIsNoReportingTool()
         {
             host.AddInk("Lib", "Cyan", 55, -37, -50);
             host.Select("Lib", "Cyan");
@@ -272,7 +272,7 @@ namespace TarTolEditor.Test
         }
 
         [Test]
-        public void test_Job15_LaunchInkAndPaperCreateSequenceReturnTheNewName()
+        public void test_LaunchInkAndPaperCreateSequenceReturnTheNewName()
         {
             host.Store(host.Model.GenerateDefaultTargetPaperForTargetColor(TargetColor.CreatePaper("White", "Other", Host.Lab(95, 0, -2))));
             host.Select("Lib");

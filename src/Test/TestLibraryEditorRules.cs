@@ -15,9 +15,9 @@ using XRite.UI.Scalable.Control;
 
 namespace TarTolEditor.Test
 {
-    /// <summary>The rules and error paths the jobs rest on.</summary>
+    /// <summary>The rules and error paths that the editor's tasks rest on.</summary>
     [TestFixture]
-    public class TestJobRules
+    public class TestLibraryEditorRules
     {
         private static Host NewHost(bool measurement, bool isCapricorn, bool isDensityOnly)
         {
@@ -97,17 +97,17 @@ namespace TarTolEditor.Test
                 host.Shower.YesNoCancel = DialogResult.Cancel;
                 host.Buttons.FireImportEvent();
                 StringAssert.Contains("Target already exists in library [ Lib ] named [ Cyan ]", host.Shower.Messages.Single());
-                TestJobs.AssertLab(new CIELABCOORD(55, -37, -50), host.Stored("Lib", "Cyan"));
+                TestLibraryEditor.AssertLab(new CIELABCOORD(55, -37, -50), host.Stored("Lib", "Cyan"));
 
                 host.Shower.YesNoCancel = DialogResult.No;
                 host.NameShower.Type("Cyan Imported");
                 host.Buttons.FireImportEvent();
-                TestJobs.AssertLab(new CIELABCOORD(60, -30, -40), host.Stored("Lib", "Cyan Imported"));
-                TestJobs.AssertLab(new CIELABCOORD(55, -37, -50), host.Stored("Lib", "Cyan"));
+                TestLibraryEditor.AssertLab(new CIELABCOORD(60, -30, -40), host.Stored("Lib", "Cyan Imported"));
+                TestLibraryEditor.AssertLab(new CIELABCOORD(55, -37, -50), host.Stored("Lib", "Cyan"));
 
                 host.Shower.YesNoCancel = DialogResult.Yes;
                 host.Buttons.FireImportEvent();
-                TestJobs.AssertLab(new CIELABCOORD(60, -30, -40), host.Stored("Lib", "Cyan"));
+                TestLibraryEditor.AssertLab(new CIELABCOORD(60, -30, -40), host.Stored("Lib", "Cyan"));
                 Assert.AreEqual(new[] { "Cyan", "Cyan Imported" }, host.Listed(1));
             }
         }
@@ -171,7 +171,7 @@ namespace TarTolEditor.Test
                 Target paper = host.Stored("Lib", "Station Paper");
                 Assert.IsInstanceOf<TargetPaper>(paper);
                 Assert.IsTrue(paper.TargetColor.ColorData.IsD65ReflsAvailable());
-                TestJobs.AssertLab(new ColorData(Host.CyanSpectrum(), ATSIIConstants.ILLUMOBS, ATSIIConstants.EDENSITYSTATUS).GetLab(), paper);
+                TestLibraryEditor.AssertLab(new ColorData(Host.CyanSpectrum(), ATSIIConstants.ILLUMOBS, ATSIIConstants.EDENSITYSTATUS).GetLab(), paper);
                 Assert.AreEqual(EStationButtonMode.MeasurePaper, modeInDialog);
                 Assert.AreEqual(EStationButtonMode.Default, host.MeasurementMode.StationButtonMode);
 
@@ -204,7 +204,7 @@ namespace TarTolEditor.Test
                         host.NameShower.Type("Density Ink");
                         host.Buttons.FireCreateEvent();
                         CollectionAssert.IsEmpty(host.Shower.Messages);
-                        TestJobs.AssertLab(new CIELABCOORD(50, 60, 0), host.Stored("Lib", "Density Ink"));
+                        TestLibraryEditor.AssertLab(new CIELABCOORD(50, 60, 0), host.Stored("Lib", "Density Ink"));
                     }
                 }
             }
