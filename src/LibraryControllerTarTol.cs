@@ -183,19 +183,24 @@ namespace TarTolEditor
 
                     Target target;
                     bool createAnother;
-                    do
+                    try
                     {
-                        createAnother = false;
-                        target = CreateTargetByType(targetType, tarTolModel);
-                        if (target != null)
+                        do
                         {
-                            createAnother = EditTarget(target, true);
-                        }
-                    } while (createAnother);
-
-                    tarTolModel.SelectedLibraryIndex = previousLibraryIndex;
-                    LibrarySelectedEvent(previousLibraryIndex);
-                    m_shower.Parent = previousParent;
+                            createAnother = false;
+                            target = CreateTargetByType(targetType, tarTolModel);
+                            if (target != null)
+                            {
+                                createAnother = EditTarget(target, true);
+                            }
+                        } while (createAnother);
+                    }
+                    finally
+                    {
+                        tarTolModel.SelectedLibraryIndex = previousLibraryIndex;
+                        LibrarySelectedEvent(previousLibraryIndex);
+                        m_shower.Parent = previousParent;
+                    }
 
                     if (target != null)
                     {
@@ -343,25 +348,29 @@ namespace TarTolEditor
         private Target CreateCapricornPaperTarget(LibraryModelTarTol tarTolModel)
         {
             EStationButtonMode previousMode = EStationButtonMode.Default;
+            IPaperMeasurementListener paperMeasurementListener = null;
+            INameAndColorData dialog = null;
             try
             {
                 previousMode = measurementMode.StationButtonMode;
                 measurementMode.StationButtonMode = EStationButtonMode.MeasurePaper;
-                IPaperMeasurementListener paperMeasurementListener = measureCapricornPaperInfoLauncher.HandlePaperMeasurementsInBackground();
-                INameAndColorData dialog = m_nameAndColorDataFactory.GetNameAndColorDataForCapricornPaper(tarTolModel, new EventHandler(NameAndColorDataLoad));
+                paperMeasurementListener = measureCapricornPaperInfoLauncher.HandlePaperMeasurementsInBackground();
+                dialog = m_nameAndColorDataFactory.GetNameAndColorDataForCapricornPaper(tarTolModel, new EventHandler(NameAndColorDataLoad));
                 paperMeasurementListener.PaperMeasurementCompleted += ((DlgNameAndMeasureTarget)dialog).OnCapricornPaperMeasurement;
                 INameUserControl nameControl = dialog.NameUserControl;
                 if (GetGoodItemNameInformation(nameControl))
                 {
-                    RemoveCapricornPaperMeasurementListeners(paperMeasurementListener, dialog);
                     TargetColor paperColor = TargetColor.CreatePaper(nameControl.ItemName, tarTolModel.GetSelectedColorGroupName(), dialog.GetColorData());
                     return tarTolModel.GenerateDefaultTargetPaperForTargetColor(paperColor);
                 }
-                RemoveCapricornPaperMeasurementListeners(paperMeasurementListener, dialog);
                 return null;
             }
             finally
             {
+                if (dialog != null)
+                {
+                    RemoveCapricornPaperMeasurementListeners(paperMeasurementListener, dialog);
+                }
                 if (isCapricorn)
                 {
                     measurementMode.StationButtonMode = previousMode;

@@ -360,6 +360,8 @@ namespace TarTolEditor.Test
         public int Shown;
         /// <summary>What else the user does in the dialog before confirming.</summary>
         public Action<Form> Also;
+        /// <summary>The dialog fails as it shows.</summary>
+        public Exception Fails;
 
         public void Type(params string[] names)
         {
@@ -372,6 +374,10 @@ namespace TarTolEditor.Test
         public bool Show(INameUserControl nameUserControl)
         {
             Shown++;
+            if (Fails != null)
+            {
+                throw Fails;
+            }
             Form form = ((Control)nameUserControl).FindForm();
             if (Names.Count == 0)
             {
@@ -411,6 +417,7 @@ namespace TarTolEditor.Test
     {
         private readonly ICapricornMeasurementMode m_mode;
         public readonly List<EStationButtonMode> Launched = new List<EStationButtonMode>();
+        public bool MeasuringInBackground;
 
         public PaperInfoTool(string measurementFile, ICapricornMeasurementMode mode) : base(measurementFile)
         {
@@ -420,6 +427,19 @@ namespace TarTolEditor.Test
         public override void Launch()
         {
             Launched.Add(m_mode.StationButtonMode);
+        }
+
+        public override IPaperMeasurementListener HandlePaperMeasurementsInBackground()
+        {
+            IPaperMeasurementListener listener = base.HandlePaperMeasurementsInBackground();
+            MeasuringInBackground = true;
+            return listener;
+        }
+
+        public override void DisableBackgroundPaperMeasurements()
+        {
+            MeasuringInBackground = false;
+            base.DisableBackgroundPaperMeasurements();
         }
     }
 }

@@ -289,6 +289,14 @@ namespace TarTolEditor.Test
             AssertLab(new CIELABCOORD(95, 0, -2), host.Stored("Other", "White"));
             Assert.AreEqual(0, host.Model.SelectedLibraryIndex);
             CollectionAssert.IsEmpty(host.Listed(1));
+
+            // a failing name dialog still brings back the shown library and the shower's parent
+            host.NameShower.Fails = new IOException("The name dialog failed");
+            Assert.AreEqual(string.Empty, host.Controller.LaunchSolidInkCreateSequence(host.Panel, 1));
+            Assert.AreEqual("The name dialog failed", host.Shower.Messages.Last());
+            Assert.AreEqual(0, host.Model.SelectedLibraryIndex);
+            CollectionAssert.IsEmpty(host.Listed(1));
+            Assert.IsNull(host.Shower.Parent);
         }
     }
 }

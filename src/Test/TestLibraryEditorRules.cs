@@ -183,6 +183,14 @@ namespace TarTolEditor.Test
                 Assert.AreEqual(new[] { EStationButtonMode.MEASURE_AUTO_PAPER }, host.PaperInfo.Launched);
                 Assert.AreEqual(EStationButtonMode.Default, host.MeasurementMode.StationButtonMode);
                 Assert.IsInstanceOf<TargetInk>(host.Stored("Lib", "Station Ink"));
+
+                // a failing name dialog stops the station's paper measurements in the background
+                host.NameShower.Fails = new IOException("The name dialog failed");
+                host.Shower.Pick = ESelectionType.PAPER;
+                host.Buttons.FireCreateEvent();
+                Assert.AreEqual("The name dialog failed", host.Shower.Messages.Last());
+                Assert.IsFalse(host.PaperInfo.MeasuringInBackground);
+                Assert.AreEqual(EStationButtonMode.Default, host.MeasurementMode.StationButtonMode);
             }
         }
 
