@@ -22,9 +22,11 @@ namespace TarTolEditor.UI
 
         public virtual ESelectionType PopupPickTargetType(bool createPaperEnabled)
         {
-            DlgPickTarget dlgPickTarget = new DlgPickTarget(createPaperEnabled);
-            dlgPickTarget.ShowDialog();
-            return dlgPickTarget.SelectionType;
+            using (DlgPickTarget dlgPickTarget = new DlgPickTarget(createPaperEnabled))
+            {
+                dlgPickTarget.ShowDialog();
+                return dlgPickTarget.SelectionType;
+            }
         }
     }
 }
